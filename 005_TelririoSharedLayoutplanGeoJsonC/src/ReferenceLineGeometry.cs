@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using com.telririo.datamodel.ger;
 using GeoJSON.Net.Geometry;
+using Point = System.Drawing.Point;
 using Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter;
 
 namespace Telririo.Shared.Layoutplan.GeoJson.Converter

@@ -9,6 +9,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
     {
         /// <summary>
         /// Converts a graphic coordinate to a real coordinate.
+        /// Takes a point in plan pixel space and returns it in the converter's target space.
         /// </summary>
         /// <param name="point">a graphic coordinate to be converted</param>
         /// <returns>the corresponding real coordinate</returns>

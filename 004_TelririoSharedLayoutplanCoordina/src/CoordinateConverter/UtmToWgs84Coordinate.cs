@@ -19,8 +19,8 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
         /// </summary>
         private WGS84Coordinate ToCoordinate(PointInt? referencePointUtmCoordinate)
         {
-            var utmCoordinateSystem = CoordinateSystemFactory.GetCoordinateSystem(KoordinatenSystemType.Utm);
-            var coordinate = CoordinateSystemFactory.GetCoordinate(KoordinatenSystemType.Utm, referencePointUtmCoordinate);
+            var utmCoordinateSystem = CoordinateSystemFactory.GetCoordinateSystem(KoordinatenSystemType.UTM);
+            var coordinate = CoordinateSystemFactory.GetCoordinate(KoordinatenSystemType.UTM, referencePointUtmCoordinate);
             return utmCoordinateSystem.ConvertToWGS84(coordinate);
 
         }

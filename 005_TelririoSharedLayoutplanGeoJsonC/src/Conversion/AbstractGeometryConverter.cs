@@ -31,7 +31,7 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter.Conversion
             aimsunFeatures.Add(feature);
         }
 
-        protected void Convert(string id, List<Feature> aimsunFeatures, FeatureProperties properties, LineString geometry)
+        protected void Convert(string id, List<Feature> aimsunFeatures, FeatureProperties properties, IGeometryObject geometry)
         {
             if (geometry == null)
             {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using GeoJSON.Net.Feature;
 using GeoJSON.Net.Geometry;
+using Point = System.Drawing.Point;
 using com.telririo.configfwk.datamodel;
 using com.telririo.datamodel.ger;
 using Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter;
