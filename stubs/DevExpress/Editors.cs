@@ -124,7 +124,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(_editValue, value)) return;
-                var e = new ChangingEventArgs(_editValue, value);
+                var e = new ChangingEventArgs();
                 EditValueChanging?.Invoke(this, e);
                 if (!e.Cancel) _editValue = value;
                 Showing = true;
@@ -169,7 +169,7 @@ namespace DevExpress.XtraEditors
             foreach (var editorButton in Properties.Buttons)
             {
                 var button = new Button { Text = "...", Dock = DockStyle.Right, Width = 28 };
-                button.Click += (sender, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs(editorButton));
+                button.Click += (sender, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs());
                 Controls.Add(button);
             }
         }
@@ -268,38 +268,20 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis)
+        public EditorButton()
         {
         }
 
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; }
     }
 
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-
-        public object OldValue { get; }
-
-        public object NewValue { get; }
     }
 
     public class ButtonPressedEventArgs : EventArgs
     {
-        public ButtonPressedEventArgs(EditorButton button)
-        {
-            Button = button;
-        }
-
-        public EditorButton Button { get; }
     }
 }

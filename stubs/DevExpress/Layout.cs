@@ -59,7 +59,7 @@ namespace DevExpress.XtraLayout
 
     /// <summary>
     /// Places the control of each item of its Root at the item's place and size, with the item's
-    /// text as a caption above it (TextLocation Top) or left of it.
+    /// text as a caption above it (TextLocation Top).
     /// </summary>
     public class LayoutControl : Control, ISupportInitialize, IStyleController
     {
@@ -77,7 +77,7 @@ namespace DevExpress.XtraLayout
 
         public void EndInit()
         {
-            foreach (var item in ControlItems.Where(item => item.TextVisible && !string.IsNullOrEmpty(item.Text)))
+            foreach (var item in ControlItems.Where(item => item.TextVisible && item.TextLocation == Locations.Top && !string.IsNullOrEmpty(item.Text)))
             {
                 _captions[item] = new Label { Text = item.Text, AutoSize = false };
                 Controls.Add(_captions[item]);
@@ -93,11 +93,9 @@ namespace DevExpress.XtraLayout
                 var bounds = new Rectangle(new Point(item.Location.X + Indent, item.Location.Y + Indent), item.Size);
                 if (_captions.TryGetValue(item, out var caption))
                 {
-                    var top = item.TextLocation == Locations.Top;
-                    var room = top ? item.TextSize.Height + 4 : item.TextSize.Width + 4;
-                    caption.Bounds = top ? new Rectangle(bounds.X, bounds.Y, bounds.Width, room) : new Rectangle(bounds.X, bounds.Y, room, bounds.Height);
-                    bounds = top ? new Rectangle(bounds.X, bounds.Y + room, bounds.Width, bounds.Height - room)
-                                 : new Rectangle(bounds.X + room, bounds.Y, bounds.Width - room, bounds.Height);
+                    var room = item.TextSize.Height + 4;
+                    caption.Bounds = new Rectangle(bounds.X, bounds.Y, bounds.Width, room);
+                    bounds = new Rectangle(bounds.X, bounds.Y + room, bounds.Width, bounds.Height - room);
                 }
                 item.Control.Bounds = new Rectangle(bounds.Location, new Size(bounds.Width, System.Math.Min(bounds.Height, item.Control.Height)));
             }

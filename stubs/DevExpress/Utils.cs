@@ -19,8 +19,7 @@ namespace DevExpress.Utils
     public enum Locations
     {
         Default,
-        Top,
-        Left
+        Top
     }
 
     public class HyperlinkClickEventArgs : EventArgs
