@@ -95,6 +95,11 @@ namespace Telririo.Tests
             var back = utmSystem.ConvertToWGS84(utm);
             Assert.Equal(48.5, back.Latitude, 5);
             Assert.Equal(11.7, back.Longitude, 5);
+            var south = CoordinateSystemFactory.GetCoordinateSystem(wgs).ConvertToUTM(new WGS84Coordinate(-33.9, 18.4));
+            Assert.Equal(-34, south.Zone);
+            var southBack = utmSystem.ConvertToWGS84(south);
+            Assert.Equal(-33.9, southBack.Latitude, 5);
+            Assert.Equal(18.4, southBack.Longitude, 5);
         }
 
         [Theory]
@@ -122,6 +127,13 @@ namespace Telririo.Tests
             var gkAgain = CoordinateSystemFactory.GetCoordinateSystem(utm).ConvertToGaußKrueger(utm);
             Assert.Equal(gk.Easting, gkAgain.Easting, 0);
             Assert.Equal(gk.Northing, gkAgain.Northing, 0);
+            var nearestStrip = new WGS84CoordinateSystem().ConvertToGaußKrueger(new WGS84Coordinate(50.1, 11.5));
+            Assert.Equal(4464231, nearestStrip.Easting);
+            Assert.Equal(11.5, gkSystem.ConvertToWGS84(nearestStrip).Longitude, 4);
+            var southUtm = new WGS84CoordinateSystem().ConvertToUTM(new WGS84Coordinate(-33.9, 18.4));
+            var southGk = CoordinateSystemFactory.GetCoordinateSystem(southUtm).ConvertToGaußKrueger(southUtm);
+            Assert.Equal(18.4, gkSystem.ConvertToWGS84(southGk).Longitude, 2);
+            Assert.Equal(-34, gkSystem.ConvertToUTM(southGk).Zone);
             Assert.Null(CoordinateSystemFactory.GetCoordinateSystem(KoordinatenSystemType.GK));
             Assert.Null(CoordinateSystemFactory.GetCoordinate(KoordinatenSystemType.GK, SurveyedUtm));
         }

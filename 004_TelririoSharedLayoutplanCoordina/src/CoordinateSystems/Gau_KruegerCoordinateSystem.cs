@@ -62,9 +62,12 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double easting = shiftedEasting * Coordinate.UTMScaleFactor + 500000.0;
             double northing = shiftedNorthing * Coordinate.UTMScaleFactor;
             // Southern latitudes produce a negative northing; adding 10000000 m gives the southern
-            // false northing.
+            // false northing, and the negative zone marks it.
             if (northing < 0.0)
+            {
                 northing += 10000000.0;
+                zone = -zone;
+            }
 
             return new UTMCoordinate(easting, northing, zone);
         }

@@ -81,8 +81,8 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double longitudeOutOffsetFromCentralMeridian = UTMEasting * 1.0 / (B * cos * Coordinate.UTMScaleFactor) - (UTMEasting * UTMEasting * UTMEasting) *
                                                                  D6;
 
-            // The central meridian of the zone is zone*6-183 degrees, e.g. zone 32 gives 9°.
-            double longitudeOut = DegreeToRadian(zone * 6.0 - 183.0) + longitudeOutOffsetFromCentralMeridian;
+            // The central meridian of the zone is |zone|*6-183 degrees, e.g. zone 32 or -32 gives 9°.
+            double longitudeOut = DegreeToRadian(Math.Abs(zone) * 6.0 - 183.0) + longitudeOutOffsetFromCentralMeridian;
 
             return new WGS84Coordinate(RadianToDegree(latitudeOut), RadianToDegree(longitudeOut));
         }
@@ -117,7 +117,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             if (utm.Zone < 0)
                 utmN -= 10000000;
             utmN /= Coordinate.UTMScaleFactor;
-            double diff = DegreeToRadian(-183 + utm.Zone * 6);
+            double diff = DegreeToRadian(-183 + Math.Abs(utm.Zone) * 6);
             // The footpoint series uses Bessel, unlike ConvertToWGS84, which uses WGS84.
             var coord = MapXYToLatLon(utmE, utmN, diff);
 

@@ -32,9 +32,9 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double latitude = coordinate.Latitude;
             double longitude = coordinate.Longitude;
 
-            // Gauss-Krüger strips are 3° wide; z counts them so z*3 is the central meridian, e.g.
-            // 10° gives 2*1+1 = 3 and 9°.
-            int z = (int)(2 * Math.Floor(longitude / 6) + 1);
+            // Gauss-Krüger strips are 3° wide; z counts them so z*3 is the nearest central meridian,
+            // e.g. 10° gives 3 and 9°, 11.5° gives 4 and 12°.
+            int z = (int)Math.Floor(longitude / 3 + 0.5);
             double bredit = latitude / 57.29577951308232;
             // Meridian arc length in metres as a series in latitude degrees and multiples of the
             // latitude in radians.
@@ -49,7 +49,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double yb = xb + (f * f * lat * cooef / 2) + (f * f * f * f * lat * cooef * (5 - lat * lat + 9 * l2)) / 24;
             // Adds strip number times 1000000 and 500000 false easting, then rounds to whole
             // metres.
-            double x = Math.Round(f * cooef + f * f * f * cooef * (1 - lat * lat + l2) / 6 + f * f * f * f * f * cooef * (5 - 18 * lat * lat * lat * lat * lat * lat) / 120 + z * 1000000 + 500000);
+            double x = Math.Round(f * cooef + f * f * f * cooef * (1 - lat * lat + l2) / 6 + f * f * f * f * f * cooef * (5 - 18 * lat * lat + lat * lat * lat * lat) / 120 + z * 1000000 + 500000);
 
             // Northing is also rounded, so results are whole metres only.
             var y = Math.Round(yb);
@@ -128,11 +128,12 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
                                                       (61 - 58 * C + Math.Pow(T, 4) + 600 * C1 - 330 * eccSquared / (1 - eccSquared)) * Math.Pow(diff, 6) / 720);
 
                 shiftedNorthing *= Coordinate.UTMScaleFactor;
-                // Southern hemisphere gets the 10000000 m false northing; the zone stays positive,
-                // so ConvertToWGS84 will not undo it.
+                // Southern hemisphere gets the 10000000 m false northing and a negative zone, which
+                // ConvertToWGS84 reads to undo it.
                 if (lat < 0)
                 {
                     shiftedNorthing += 10000000;
+                    zone = -zone;
                 }
                 return new UTMCoordinate(shiftedEasting, shiftedNorthing, zone);
             }
