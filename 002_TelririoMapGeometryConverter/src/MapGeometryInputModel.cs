@@ -35,12 +35,12 @@ namespace Telririo.Map.Geometry.Converter {
       ReferenceLines = basicSupply?.BezugslinieList?.ToList();
       Lanes = new List<Fahrstreifen>();
       // Only the last section of each approach and the first section of each exit contribute
-      // lanes, which are the sections touching the intersection.
+      // lanes, which are the sections touching the intersection; one without sections adds none.
       basicSupply?.ZufahrtList.ForEach(approach => {
-        Lanes.AddRange(((Abschnitt)approach?.AbschnittList?.LastOrDefault())?.getFahrstreifenList().ToList());
+        Lanes.AddRange(((Abschnitt)approach?.AbschnittList?.LastOrDefault())?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
       });
       basicSupply?.AusfahrtList.ForEach(exit => {
-        Lanes.AddRange(((Abschnitt)exit?.AbschnittList?.FirstOrDefault())?.getFahrstreifenList().ToList());
+        Lanes.AddRange(((Abschnitt)exit?.AbschnittList?.FirstOrDefault())?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
       });
 
       // Numbering must run after Lanes, Crosswalks and Turns are filled; it overwrites any Nr

@@ -54,6 +54,10 @@ namespace Telririo.Tests
             Assert.Equal(new[] { 1, 2 }, model.Lanes.Select(l => l.Nr));
             Assert.Equal(new[] { 3, 4 }, model.Crosswalks.Select(c => c.Nr));
             Assert.Equal(5, model.Turns.Single().Nr);
+            var withoutSections = Fixtures.Intersection();
+            withoutSections.ZufahrtList.Add(new Zufahrt());
+            withoutSections.AusfahrtList.Add(new Ausfahrt());
+            Assert.Equal(new[] { "L1", "L2" }, new MapGeometryInputModel(withoutSections).Lanes.Select(l => l.ConfigID));
         }
 
         [Theory]
