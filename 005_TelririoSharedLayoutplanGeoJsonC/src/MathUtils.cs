@@ -64,9 +64,9 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
 
             if (onlyInterval)
             {
-                // This is the length of the projection onto dir, so it is never negative. NaN
-                // marks a foot beyond End; a point before Begin still passes.
-                var length = (vpt - pt0).Length;
+                // Signed length of the projection onto dir: NaN marks a foot before Begin
+                // (negative) or beyond End.
+                var length = (dir * vpt) / dir.Length;
                 if (length < 0 || dir.Length < length)
                 {
                     return double.NaN;
@@ -145,11 +145,15 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
 
         /// <summary>
         /// Path from fromLine.End through an arc around center to toLine.Begin. Parallel lines
-        /// leave intersection null, and .Value then throws.
+        /// have no intersection to round, and the path runs straight through their ends' midpoint.
         /// </summary>
         internal static List<Vector> GetCirclePolyline(int pointsCount, Line fromLine, Line toLine, Vector center, Vector handle)
         {
             var intersection = GetIntersection(fromLine, toLine);
+            if (intersection == null)
+            {
+                return new List<Vector> { fromLine.End, (fromLine.End + toLine.Begin) * 0.5, toLine.Begin };
+            }
 
             var i = intersection.Value;
             var a1 = fromLine.End;

@@ -97,9 +97,8 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
 
         public override bool Equals(object obj)
         {
-            // Unboxes without a type check: a non-Vector argument throws, and a null argument
-            // throws too.
-            var other = (Vector) obj;
+            // A null or non-Vector argument is not equal.
+            if (!(obj is Vector other)) return false;
             return x_ == other.X && y_ == other.Y;
         }
 

@@ -99,9 +99,11 @@ namespace Telririo.Tests
             Assert.Equal(new[] { "T2", "T3" }, properties.connectsFrom);
         }
 
-        private static List<PointF> ReferenceLine(bool spline, params PointInt[] polygonPoints)
+        private static List<PointF> ReferenceLine(bool spline, params PointInt[] polygonPoints) =>
+            ReferenceLine(Fixtures.Intersection(), spline, polygonPoints);
+
+        private static List<PointF> ReferenceLine(KnotenGv knoten, bool spline, params PointInt[] polygonPoints)
         {
-            var knoten = Fixtures.Intersection();
             var referenceLine = knoten.BezugslinieList[0];
             referenceLine.Spline = spline;
             referenceLine.Polygon.PolygonPunkte.Clear();
@@ -142,6 +144,12 @@ namespace Telririo.Tests
                 .Select(p => System.Math.Sqrt((p.X - centre.X) * (p.X - centre.X) + (p.Y - centre.Y) * (p.Y - centre.Y))).ToList();
             Assert.True(radii.Count >= 4);
             Assert.All(radii, r => Assert.InRange(r, 5000, 5010.5));
+            var straightOn = Fixtures.Intersection();
+            var exitLane = straightOn.Lageplan.ObjektLageList.Single(o => o.ObjektRef.objID == "L2");
+            exitLane.Anfang = Fixtures.Pt(5000, 2000);
+            exitLane.Ende = Fixtures.Pt(20000, 2000);
+            Assert.Equal(new[] { new PointF(-5000, 2000), new PointF(0, 2000), new PointF(5000, 2000) },
+                ReferenceLine(straightOn, true, Fixtures.Pt(-3000, 7000), Fixtures.Pt(0, 4000)));
         }
 
         [Fact]
