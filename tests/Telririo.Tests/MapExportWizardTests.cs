@@ -40,7 +40,7 @@ namespace Telririo.Tests
         {
             var folder = TempFolder();
             var opened = Path.Combine(folder, "opened.txt");
-            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + opened + "'\n");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + opened + ".tmp' && mv '" + opened + ".tmp' '" + opened + "'\n");
             Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
             System.Environment.SetEnvironmentVariable("PATH", folder + Path.PathSeparator + System.Environment.GetEnvironmentVariable("PATH"));
             return opened;
