@@ -34,7 +34,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
             {
                 ConverterType.GraphicToReal => CreateGraphicToRealCoordinateConverter(meanPoint, angle),
                 ConverterType.Wgs84 => CreateWgsCoordinateConverter(layoutplan, meanPoint, angle),
-                ConverterType.RotateOnly => RotatedCoordinateConverter(meanPoint, angle),
+                ConverterType.RotateOnly => CreateRotatedCoordinateConverter(meanPoint, angle),
                 _ => null
             };
         }
@@ -44,7 +44,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
             return new GraphicToRealCoordinateConverter(meanPoint, angle);
         }
 
-        private ICoordinateConverter RotatedCoordinateConverter(PointF meanPoint, float angle)
+        private ICoordinateConverter CreateRotatedCoordinateConverter(PointF meanPoint, float angle)
         {
             return new RotatedCoordinateConverter(meanPoint, angle);
         }

@@ -6,7 +6,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
     public class Wgs84CoordinateConverter : AbstractCoordinateConverter
     {
         private readonly PointF _referencePointWgsCoordinate;
-        private readonly PointF _sclaedRotatedGraphicalReferencePoint;
+        private readonly PointF _scaledRotatedGraphicalReferencePoint;
         private const int EARTH_RADIUS = 6378137;
 
 
@@ -15,7 +15,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
         {
             _referencePointWgsCoordinate = referencePointWgsCoordinate;
             // Converted once here, so each later call only needs a subtraction for its offset.
-            _sclaedRotatedGraphicalReferencePoint = ScaleAndRotate(graphicalReferencePoint);
+            _scaledRotatedGraphicalReferencePoint = ScaleAndRotate(graphicalReferencePoint);
         }
 
         /// <summary>
@@ -34,26 +34,23 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateConverter
             var startX = referencePointWgsCoordinate.X;
             var startY = referencePointWgsCoordinate.Y;
 
-            var dX = offsetXInMeters;
-            var dY = offsetYInMeters;
-
             // Metre offsets are divided by the radius of 6378137 to give radians. The second
-            // offset is also scaled by cos of the reference X in degrees.
-            var dLon = dX / EARTH_RADIUS;
-            var dLat = dY / (EARTH_RADIUS * Math.Cos(Math.PI * startX / 180));
+            // offset is also scaled by cos of the reference latitude in degrees.
+            var dLat = offsetXInMeters / EARTH_RADIUS;
+            var dLon = offsetYInMeters / (EARTH_RADIUS * Math.Cos(Math.PI * startX / 180));
 
             // Radians are turned back to degrees and added to the reference coordinate. The result
             // is returned as float.
-            var lon = startX + dLon * 180 / Math.PI;
-            var lat = startY + dLat * 180 / Math.PI;
+            var lat = startX + dLat * 180 / Math.PI;
+            var lon = startY + dLon * 180 / Math.PI;
 
-            return new PointF((float)lon, (float)lat);
+            return new PointF((float)lat, (float)lon);
         }
 
         private PointF CalculateGraphicalOffset(PointF scaledRotatedPoint)
         {
-            var distanceInX = scaledRotatedPoint.X - _sclaedRotatedGraphicalReferencePoint.X;
-            var distanceInY = scaledRotatedPoint.Y - _sclaedRotatedGraphicalReferencePoint.Y;
+            var distanceInX = scaledRotatedPoint.X - _scaledRotatedGraphicalReferencePoint.X;
+            var distanceInY = scaledRotatedPoint.Y - _scaledRotatedGraphicalReferencePoint.Y;
 
             return new PointF(distanceInX, distanceInY);
         }

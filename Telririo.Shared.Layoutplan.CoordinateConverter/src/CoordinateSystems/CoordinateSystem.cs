@@ -153,8 +153,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
         {
             // Polar radius b = a(1 - f); for WGS84, 6378137 * (1 - 1/298.257...) is about
             // 6356752.3 m.
-            double polarRadius = equatorialRadius - equatorialRadius * flattening;
-            return polarRadius;
+            return equatorialRadius - equatorialRadius * flattening;
         }
 
         /// <summary>
@@ -166,8 +165,7 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
         public static double GetFirstNumericEccentricity(double equatorialRadius, double polarRadius)
         {
             // e = sqrt(a² - b²) / a; a perfect sphere (a equals b) gives zero.
-            double firstNumericEccentricity = Math.Sqrt(Math.Pow(equatorialRadius, 2) - Math.Pow(polarRadius, 2)) / equatorialRadius;
-            return firstNumericEccentricity;
+            return Math.Sqrt(Math.Pow(equatorialRadius, 2) - Math.Pow(polarRadius, 2)) / equatorialRadius;
         }
 
         /// <summary>

@@ -33,30 +33,29 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double lat_radian = DegreeToRadian(lat);
             double lon_radian = DegreeToRadian(lon);
             double lon_0 = DegreeToRadian(((zone - 1) * 6 - 180) + 3);
-            // Despite the name, this is e'² multiplied by cos²(latitude), the η² term of the
-            // series.
-            double ep2 = (Math.Pow(equatorialAxis, 2) - Math.Pow(polarAxis, 2)) / Math.Pow(polarAxis, 2) * Math.Pow(Math.Cos(lat_radian), 2);
-            double nu = Math.Pow(equatorialAxis, 2) / (polarAxis * Math.Sqrt(1 + ep2));
+            // e'² multiplied by cos²(latitude), the η² term of the series.
+            double eta2 = (Math.Pow(equatorialAxis, 2) - Math.Pow(polarAxis, 2)) / Math.Pow(polarAxis, 2) * Math.Pow(Math.Cos(lat_radian), 2);
+            double nu = Math.Pow(equatorialAxis, 2) / (polarAxis * Math.Sqrt(1 + eta2));
             double tan = Math.Tan(lat_radian);
             double tan2 = tan * tan;
 
-            double verticalDifference = lon_radian - lon_0;
-            double E1 = 5 - tan2 + 9 * ep2 + 4 * (ep2 * ep2);
-            double E2 = 5 - 18 * tan2 + tan2 * tan2 + 14 * ep2 - 58 * tan2 * ep2;
-            double E3 = 61 - 58 * tan2 + tan2 * tan2 + 270 * ep2 - 330 * tan2 * ep2;
+            double longitudeDifference = lon_radian - lon_0;
+            double E1 = 5 - tan2 + 9 * eta2 + 4 * (eta2 * eta2);
+            double E2 = 5 - 18 * tan2 + tan2 * tan2 + 14 * eta2 - 58 * tan2 * eta2;
+            double E3 = 61 - 58 * tan2 + tan2 * tan2 + 270 * eta2 - 330 * tan2 * eta2;
             double E4 = 61 - 479 * tan2 + 179 * (tan2 * tan2) - tan2 * tan2 * tan2;
             double E5 = 1385 - 3111 * tan2 + 543 * (tan2 * tan2) - tan2 * tan2 * tan2;
 
-            double shiftedEasting = (nu * Math.Cos(lat_radian) * verticalDifference +
-                                     (nu / 6.0 * Math.Pow(Math.Cos(lat_radian), 3) * (1 - tan2 + ep2) * Math.Pow(verticalDifference, 3)) +
-                                     nu / 120.0 * Math.Pow(Math.Cos(lat_radian), 5) * E2 * Math.Pow(verticalDifference, 5) +
-                                     nu / 5040.0 * Math.Pow(Math.Cos(lat_radian), 7) * E4 * Math.Pow(verticalDifference, 7));
+            double shiftedEasting = (nu * Math.Cos(lat_radian) * longitudeDifference +
+                                     (nu / 6.0 * Math.Pow(Math.Cos(lat_radian), 3) * (1 - tan2 + eta2) * Math.Pow(longitudeDifference, 3)) +
+                                     nu / 120.0 * Math.Pow(Math.Cos(lat_radian), 5) * E2 * Math.Pow(longitudeDifference, 5) +
+                                     nu / 5040.0 * Math.Pow(Math.Cos(lat_radian), 7) * E4 * Math.Pow(longitudeDifference, 7));
 
             double shiftedNorthing = (ArcLengthOfMeridian(lat_radian, equatorialAxis, polarAxis) +
-                                      tan / 2.0 * nu * Math.Pow(Math.Cos(lat_radian), 2) * Math.Pow(verticalDifference, 2) +
-                                      tan / 24.0 * nu * Math.Pow(Math.Cos(lat_radian), 4) * E1 * Math.Pow(verticalDifference, 4) +
-                                      tan / 720.0 * nu * Math.Pow(Math.Cos(lat_radian), 6) * E3 * Math.Pow(verticalDifference, 6) +
-                                      tan / 40320.0 * nu * Math.Pow(Math.Cos(lat_radian), 8) * E5 * Math.Pow(verticalDifference, 8));
+                                      tan / 2.0 * nu * Math.Pow(Math.Cos(lat_radian), 2) * Math.Pow(longitudeDifference, 2) +
+                                      tan / 24.0 * nu * Math.Pow(Math.Cos(lat_radian), 4) * E1 * Math.Pow(longitudeDifference, 4) +
+                                      tan / 720.0 * nu * Math.Pow(Math.Cos(lat_radian), 6) * E3 * Math.Pow(longitudeDifference, 6) +
+                                      tan / 40320.0 * nu * Math.Pow(Math.Cos(lat_radian), 8) * E5 * Math.Pow(longitudeDifference, 8));
 
             // The 500000 m false easting keeps eastings positive west of the central meridian.
             double easting = shiftedEasting * Coordinate.UTMScaleFactor + 500000.0;
@@ -112,13 +111,13 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             // A non-Gauss-Krüger input makes gk null and the next line throws.
             var gk = point as GaußKruegerCoordinate;
 
-            double _x = gk.Easting;
-            double _y = gk.Northing;
+            double easting = gk.Easting;
+            double northing = gk.Northing;
             // Northing divided by a fixed metre-per-unit constant to get the normalised argument
             // of the latitude polynomial.
-            _y /= 10000855.7646;
-            var g1sq = _y * _y;
-            var yt = 325632.08677 * _y * ((((((5.62025E-06 * g1sq - 4.36398E-05) * g1sq + 2.29769830E-04) * g1sq - 1.13566119E-03) * g1sq + 4.24914906E-03) * g1sq - 8.31729565E-03) * g1sq + 1);
+            northing /= 10000855.7646;
+            var g1sq = northing * northing;
+            var yt = 325632.08677 * northing * ((((((5.62025E-06 * g1sq - 4.36398E-05) * g1sq + 2.29769830E-04) * g1sq - 1.13566119E-03) * g1sq + 4.24914906E-03) * g1sq - 8.31729565E-03) * g1sq + 1);
 
             // The polynomial yields arc seconds; dividing by 3600 gives degrees before switching
             // to radians.
@@ -126,16 +125,16 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             var l3 = 0.0067192188 * ((Math.Cos(yt)) * (Math.Cos(yt)));
             // Strips the strip number (millions digit) and 500000 m false easting to get the
             // offset from the central meridian.
-            var nd = ((_x) - (Math.Floor(_x / 1000000)) * 1000000 - 500000) / (6398786.849 / (Math.Sqrt(1 + l3)));
+            var nd = ((easting) - (Math.Floor(easting / 1000000)) * 1000000 - 500000) / (6398786.849 / (Math.Sqrt(1 + l3)));
 
-            var lat = Math.Tan(yt);
-            var lat2 = lat * lat;
+            var tan = Math.Tan(yt);
+            var tan2 = tan * tan;
             var nd2 = nd * nd;
 
-            var latitude = RadianToDegree(yt - (nd2 * lat * (1 + l3)) / 2 + nd2 * nd2 * lat * (5 + (3 * lat2) + (6 * l3) - (6 * l3 * lat2)) / 24);
+            var latitude = RadianToDegree(yt - (nd2 * tan * (1 + l3)) / 2 + nd2 * nd2 * tan * (5 + (3 * tan2) + (6 * l3) - (6 * l3 * tan2)) / 24);
             // The strip number times 3 gives the central meridian, e.g. easting 3500000 gives
             // strip 3 and 9°.
-            var longitude = RadianToDegree(nd - nd2 * nd * (1 + 2 * lat2 + l3) / 6 + nd2 * nd2 * nd * (1 + 28 * lat2 + 24 * lat2 * lat2) / 120) / Math.Cos(yt) + Math.Floor(_x / 1000000) * 3;
+            var longitude = RadianToDegree(nd - nd2 * nd * (1 + 2 * tan2 + l3) / 6 + nd2 * nd2 * nd * (1 + 28 * tan2 + 24 * tan2 * tan2) / 120) / Math.Cos(yt) + Math.Floor(easting / 1000000) * 3;
 
             return new WGS84Coordinate(latitude, longitude);
         }

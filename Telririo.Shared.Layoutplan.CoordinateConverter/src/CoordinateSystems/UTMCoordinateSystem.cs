@@ -41,13 +41,12 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             double equatorialAxis = GPSELLIPSE[26].EquatorialAxis;
             double inverseFlattening = GPSELLIPSE[26].InverseFlattening;
 
-            // Despite the name, this evaluates to the polar semi-axis b = a(1 - 1/invF), and ecc2
-            // and eccp2 are built on it.
-            double flattening = equatorialAxis * (inverseFlattening - 1) / inverseFlattening;
-            double ecc2 = (equatorialAxis * equatorialAxis - flattening * flattening) / (equatorialAxis * equatorialAxis);
-            double eccp2 = (equatorialAxis * equatorialAxis - flattening * flattening) / (flattening * flattening);
+            // The polar semi-axis b = a(1 - 1/invF); ecc2 and eccp2 are built on it.
+            double polarAxis = equatorialAxis * (inverseFlattening - 1) / inverseFlattening;
+            double ecc2 = (equatorialAxis * equatorialAxis - polarAxis * polarAxis) / (equatorialAxis * equatorialAxis);
+            double eccp2 = (equatorialAxis * equatorialAxis - polarAxis * polarAxis) / (polarAxis * polarAxis);
 
-            double n = (equatorialAxis - flattening) / (equatorialAxis + flattening);
+            double n = (equatorialAxis - polarAxis) / (equatorialAxis + polarAxis);
 
             double alfa = equatorialAxis * (1.0 - n + (5.0 * (n * n - n * n * n) / 4.0) + (81.0 * (n * n * n * n - n * n * n * n * n) / 64.0));
             double beta = 3.0 * equatorialAxis * (n - n * n + (7.0 * (n * n * n - n * n * n * n) / 8.0) + (55.0 * (n * n * n * n * n) / 64.0)) / 2.0;
@@ -57,22 +56,22 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
 
             // Starting guess is northing over the equator's meridional radius; the loop then
             // refines it.
-            double UTMphi = UTMNorthing / sphsr(equatorialAxis, ecc2, 0.0);
-            double fooPhi = sphsr(equatorialAxis, ecc2, UTMphi);
+            double UTMphi = UTMNorthing / MeridionalRadius(equatorialAxis, ecc2, 0.0);
+            double meridionalRadius = MeridionalRadius(equatorialAxis, ecc2, UTMphi);
             int i;
             // Five Newton-style steps toward the latitude whose arc length matches the northing;
-            // the divisor fooPhi stays fixed at the first guess.
+            // the divisor meridionalRadius stays fixed at the first guess.
             for (i = 0; i < 5; i++)
             {
                 double Sphi = alfa * UTMphi - beta * Math.Sin(2.0 * UTMphi) + gamma * Math.Sin(4.0 * UTMphi) - delta * Math.Sin(6.0 * UTMphi) + epsilon * Math.Sin(8.0 * UTMphi);
-                UTMphi += (UTMNorthing - Sphi) / fooPhi;
+                UTMphi += (UTMNorthing - Sphi) / meridionalRadius;
             }
             double B = equatorialAxis / Math.Sqrt(1.0 - ecc2 * (Math.Sin(UTMphi) * Math.Sin(UTMphi)));
             double cos = Math.Cos(UTMphi);
             double T = Math.Sin(UTMphi) / Math.Cos(UTMphi);
             double chi2 = eccp2 * (cos * cos);
-            double Sphi2 = T / (2.0 * fooPhi * B * (Coordinate.UTMScaleFactor * Coordinate.UTMScaleFactor));
-            double D7 = T * (5.0 + (3.0 * (T * T)) + chi2 - (4.0 * (chi2 * chi2)) - (9.0 * (T * T) * chi2)) / (24.0 * fooPhi * (B * B * B) *
+            double Sphi2 = T / (2.0 * meridionalRadius * B * (Coordinate.UTMScaleFactor * Coordinate.UTMScaleFactor));
+            double D7 = T * (5.0 + (3.0 * (T * T)) + chi2 - (4.0 * (chi2 * chi2)) - (9.0 * (T * T) * chi2)) / (24.0 * meridionalRadius * (B * B * B) *
                 (Coordinate.UTMScaleFactor * Coordinate.UTMScaleFactor * Coordinate.UTMScaleFactor * Coordinate.UTMScaleFactor));
 
             double latitudeOut = (UTMphi) - UTMEasting * UTMEasting * Sphi2 + UTMEasting * UTMEasting * UTMEasting * UTMEasting * D7;
@@ -90,13 +89,12 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
         /// <summary>
         /// Meridional radius of curvature a(1-e²)/(1-e²sin²φ)^1.5 at latitude sphi.
         /// </summary>
-        private double sphsr(double a, double es, double sphi)
+        private double MeridionalRadius(double a, double es, double sphi)
         {
 
             double sinLat = Math.Sin(sphi);
             double temp = Math.Sqrt(1.0 - es * (sinLat * sinLat));
-            double result = (a * (1.0 - es) / (temp * temp * temp));
-            return result;
+            return (a * (1.0 - es) / (temp * temp * temp));
 
         }
 
@@ -117,14 +115,13 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             if (utm.Zone < 0)
                 utmN -= 10000000;
             utmN /= Coordinate.UTMScaleFactor;
-            double diff = DegreeToRadian(-183 + Math.Abs(utm.Zone) * 6);
+            double centralMeridian = DegreeToRadian(-183 + Math.Abs(utm.Zone) * 6);
             // The footpoint series uses Bessel, unlike ConvertToWGS84, which uses WGS84.
-            var coord = MapXYToLatLon(utmE, utmN, diff);
+            var coord = MapXYToLatLon(utmE, utmN, centralMeridian);
 
             // The result goes through WGS84 to reach Gauss-Krüger, with no datum shift applied.
             var converter = CoordinateSystemFactory.GetCoordinateSystem(KoordinatenSystemType.WGS84);
-            var gk = converter.ConvertToGaußKrueger(coord);
-            return gk;
+            return converter.ConvertToGaußKrueger(coord);
         }
 
         private WGS84Coordinate MapXYToLatLon(double x, double y, double lambda0)
@@ -177,9 +174,9 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
                               x8frac * x8poly * Math.Pow(x, 8);
             double longitude = lambda0 + x1frac * x + x3frac * x3poly * Math.Pow(x, 3) + x5frac * x5poly * Math.Pow(x, 5) + x7frac * x7poly *
                                Math.Pow(x, 7);
-            double latfoofoo = RadianToDegree(latitude);
+            double latitudeInDegrees = RadianToDegree(latitude);
             longitude = RadianToDegree(longitude);
-            return new WGS84Coordinate(latfoofoo, longitude);
+            return new WGS84Coordinate(latitudeInDegrees, longitude);
         }
 
         /// <summary>

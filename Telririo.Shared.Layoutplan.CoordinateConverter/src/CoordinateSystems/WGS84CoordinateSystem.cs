@@ -35,21 +35,21 @@ namespace Telririo.Shared.Layoutplan.CoordinateConverter.CoordinateSystems
             // Gauss-Krüger strips are 3° wide; z counts them so z*3 is the nearest central meridian,
             // e.g. 10° gives 3 and 9°, 11.5° gives 4 and 12°.
             int z = (int)Math.Floor(longitude / 3 + 0.5);
-            double bredit = latitude / 57.29577951308232;
+            double latitudeRadian = latitude / 57.29577951308232;
             // Meridian arc length in metres as a series in latitude degrees and multiples of the
             // latitude in radians.
-            double xb = 111120.61962 * latitude - 15988.63853 * Math.Sin(2 * bredit) + 16.72995 * Math.Sin(4 * bredit) - 0.02178 * Math.Sin(6 * bredit) + 0.00003 * Math.Sin(8 * bredit);
-            double l1 = Math.Cos(bredit);
+            double xb = 111120.61962 * latitude - 15988.63853 * Math.Sin(2 * latitudeRadian) + 16.72995 * Math.Sin(4 * latitudeRadian) - 0.02178 * Math.Sin(6 * latitudeRadian) + 0.00003 * Math.Sin(8 * latitudeRadian);
+            double l1 = Math.Cos(latitudeRadian);
             double l2 = 0.0067192188 * (l1 * l1);
-            double cooef = 6398786.849 / (Math.Sqrt(1 + l2));
-            double lat = Math.Tan(bredit);
+            double radiusOfCurvature = 6398786.849 / (Math.Sqrt(1 + l2));
+            double tan = Math.Tan(latitudeRadian);
 
             double d = longitude - (z * 3);
             double f = (l1 * d) / 57.29577951308232;
-            double yb = xb + (f * f * lat * cooef / 2) + (f * f * f * f * lat * cooef * (5 - lat * lat + 9 * l2)) / 24;
+            double yb = xb + (f * f * tan * radiusOfCurvature / 2) + (f * f * f * f * tan * radiusOfCurvature * (5 - tan * tan + 9 * l2)) / 24;
             // Adds strip number times 1000000 and 500000 false easting, then rounds to whole
             // metres.
-            double x = Math.Round(f * cooef + f * f * f * cooef * (1 - lat * lat + l2) / 6 + f * f * f * f * f * cooef * (5 - 18 * lat * lat + lat * lat * lat * lat) / 120 + z * 1000000 + 500000);
+            double x = Math.Round(f * radiusOfCurvature + f * f * f * radiusOfCurvature * (1 - tan * tan + l2) / 6 + f * f * f * f * f * radiusOfCurvature * (5 - 18 * tan * tan + tan * tan * tan * tan) / 120 + z * 1000000 + 500000);
 
             // Northing is also rounded, so results are whole metres only.
             var y = Math.Round(yb);
