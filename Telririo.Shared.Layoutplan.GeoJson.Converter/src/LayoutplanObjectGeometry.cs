@@ -10,18 +10,18 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
     /// </summary>
     internal class LayoutplanObjectGeometry
     {
-        internal LayoutplanObjectGeometry(ICoordinateConverter cordinateConverter)
+        internal LayoutplanObjectGeometry(ICoordinateConverter coordinateConverter)
         {
-            _cordinateConverter = cordinateConverter;
+            _coordinateConverter = coordinateConverter;
         }
         
         internal Position GetCoordinatePosition(PointF point)
         {
             // The converter's X goes into the first Position argument and its Y into the second,
             // unchanged.
-            var p = _cordinateConverter.ToCoordinate(point);
+            var p = _coordinateConverter.ToCoordinate(point);
             return new Position(p.X, p.Y);
         }
-        private readonly ICoordinateConverter _cordinateConverter;
+        private readonly ICoordinateConverter _coordinateConverter;
     }
 }

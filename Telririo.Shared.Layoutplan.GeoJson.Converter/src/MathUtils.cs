@@ -1,5 +1,5 @@
+using System;
 using System.Collections.Generic;
-using sqr = System.Math;
 
 namespace Telririo.Shared.Layoutplan.GeoJson.Converter
 {
@@ -11,7 +11,7 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
         /// </summary>
         internal static double GetAngle(Vector lhs, Vector rhs)
         {
-            return sqr.Acos(lhs * rhs / (lhs.Length * rhs.Length)) * 57.29577951308232;
+            return Math.Acos(lhs * rhs / (lhs.Length * rhs.Length)) * 57.29577951308232;
         }
 
         internal static bool IsLeftOfLine(Line line, Vector pt)
@@ -129,11 +129,11 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
             {
                 if (sign)
                 {
-                    uline = (-B + sqr.Sqrt(disc)) / (2 * A);
+                    uline = (-B + Math.Sqrt(disc)) / (2 * A);
                 } 
                 else
                 {
-                    uline = (-B - sqr.Sqrt(disc)) / (2 * A);
+                    uline = (-B - Math.Sqrt(disc)) / (2 * A);
                 }
             }
             else
@@ -163,7 +163,7 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
             var d2 = Distance(new Line(i, a2), center);
 
             // Radius 10 units beyond the farther leg, so the circle crosses both legs.
-            var d0 = sqr.Max(d1, d2) + 10;
+            var d0 = Math.Max(d1, d2) + 10;
 
             var p1 = IntersectLineWithCircle(a1, i, center, d0, true);
             var p2 = IntersectLineWithCircle(i, a2, center, d0, true);

@@ -16,8 +16,8 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
     internal class ReferenceLineGeometry : LayoutplanObjectGeometry
     {
         public LineString Positions { get; set; }
-        internal ReferenceLineGeometry(bool spline, List<Point> polygonPoints, LageplanObjekt from, LageplanObjekt to, ICoordinateConverter cordinateConverter)
-            : base(cordinateConverter)
+        internal ReferenceLineGeometry(bool spline, List<Point> polygonPoints, LageplanObjekt from, LageplanObjekt to, ICoordinateConverter coordinateConverter)
+            : base(coordinateConverter)
         {
             var positions = GetPositions(spline, polygonPoints, from, to);
             Positions = new LineString(positions);

@@ -1,5 +1,5 @@
+using System;
 using System.Diagnostics;
-using sqr = System.Math;
 
 namespace Telririo.Shared.Layoutplan.GeoJson.Converter
 {
@@ -86,7 +86,7 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter
         {
             get
             {
-                return sqr.Sqrt(x_ * x_ + y_ * y_);
+                return Math.Sqrt(x_ * x_ + y_ * y_);
             }
         }
 

@@ -16,21 +16,21 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter.Conversion
     /// </summary>
     public class ReferenceLineGeometryConverter : AbstractGeometryConverter
     {
-        private readonly ICoordinateConverter _cordinateConverter;
+        private readonly ICoordinateConverter _coordinateConverter;
         private readonly IPropertyConverter<FahrstreifenAbb> _propertyConverter;
-        private readonly List<FahrstreifenAbb> _turningRelationLane;
+        private readonly List<FahrstreifenAbb> _turningRelationLanes;
         private readonly List<LageplanObjekt> _layoutplanObjects;
         private List<Bezugslinie> _referenceLines;
 
-        public ReferenceLineGeometryConverter(List<FahrstreifenAbb> turningRelationLane,
+        public ReferenceLineGeometryConverter(List<FahrstreifenAbb> turningRelationLanes,
                                               List<Bezugslinie> referenceLines,
                                               List<LageplanObjekt> layoutplanObjects,
-                                              ICoordinateConverter cordinateConverter,
+                                              ICoordinateConverter coordinateConverter,
                                               IPropertyConverter<FahrstreifenAbb> propertyConverter)
         {
-            _cordinateConverter = cordinateConverter;
+            _coordinateConverter = coordinateConverter;
             _propertyConverter = propertyConverter;
-            _turningRelationLane = turningRelationLane;
+            _turningRelationLanes = turningRelationLanes;
             _referenceLines = referenceLines;
             _layoutplanObjects = layoutplanObjects;
         }
@@ -38,27 +38,27 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter.Conversion
         public override List<Feature> Convert()
         {
             var aimsunFeatures = new List<Feature>();
-            Convert(_turningRelationLane, _layoutplanObjects,  _cordinateConverter, aimsunFeatures);
+            Convert(_turningRelationLanes, _layoutplanObjects,  _coordinateConverter, aimsunFeatures);
             return aimsunFeatures;
         }
 
         private void Convert(List<FahrstreifenAbb> turningRelationLanes, 
                              List<LageplanObjekt> layoutplanObjects,
-                             ICoordinateConverter cordinateConverter,
+                             ICoordinateConverter coordinateConverter,
                              List<Feature> features)
         {
             // Unlike the other converters there is no null guard: a null turning lane list throws.
             turningRelationLanes.ForEach((turningRelationLane) => 
                                             Convert(turningRelationLane, 
                                                      layoutplanObjects, 
-                                                     cordinateConverter, 
+                                                     coordinateConverter, 
                                                      features)
                                         );
         }
 
         private void Convert(FahrstreifenAbb turningRelationLane, 
                              List<LageplanObjekt> layoutplanObjects, 
-                             ICoordinateConverter cordinateConverter,
+                             ICoordinateConverter coordinateConverter,
                              List<Feature> aimsunFeatures)
         {
             // Only the first matching reference line is used; further matches for the same turning
@@ -85,7 +85,7 @@ namespace Telririo.Shared.Layoutplan.GeoJson.Converter.Conversion
                                                                     referenceLinePolygonPoints, 
                                                                     layoutplanObjektStart, 
                                                                     layoutplanObjektZiel, 
-                                                                    cordinateConverter).Positions;
+                                                                    coordinateConverter).Positions;
 
                 // Properties come from the turning lane, not from the reference line that supplies
                 // the geometry.
