@@ -37,8 +37,7 @@ namespace Telririo.Map.Geometry.Converter {
           WriteJson(objectToWrite, path);
         }
       } catch(Exception e) {
-        string warnText = string.Format("Exception occured in Exporter {0}. Details {1}", GetType().Name, e.Message);
-        LOGGER.WarnFormat(warnText);
+        LOGGER.WarnFormat("Exception occured in Exporter {0}. Details {1}", GetType().Name, e.Message);
         throw;
       }
     }

@@ -21,7 +21,7 @@ namespace Telririo.Map.Geometry.Converter {
 
       // Order here fixes feature order in the output: signal groups, lanes, crosswalks, then
       // reference lines.
-      List<AbstractGeometryConverter> converterList = new List<AbstractGeometryConverter>
+      ConverterList = new List<AbstractGeometryConverter>
       {
         new SignalgroupsGeometryConverter(signalgroups, layoutplanObjects, coordinateConverter, new MapSignalgroupPropertyConverter()),
 
@@ -31,8 +31,6 @@ namespace Telririo.Map.Geometry.Converter {
 
         new ReferenceLineGeometryConverter(turningRelationLanes, referenceLines, layoutplanObjects, coordinateConverter, new MapReferenceLinePropertyConverter() )
       };
-
-      ConverterList = converterList;
     }
   }
 }

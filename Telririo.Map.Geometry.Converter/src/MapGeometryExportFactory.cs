@@ -1,5 +1,4 @@
 using com.telririo.datamodel.ger;
-using Telririo.Map.Geometry.Converter;
 
 namespace Telririo.Map.Geometry.Converter {
   public class MapGeometryExportFactory {

@@ -37,10 +37,10 @@ namespace Telririo.Map.Geometry.Converter {
       // Only the last section of each approach and the first section of each exit contribute
       // lanes, which are the sections touching the intersection; one without sections adds none.
       basicSupply?.ZufahrtList.ForEach(approach => {
-        Lanes.AddRange(((Abschnitt)approach?.AbschnittList?.LastOrDefault())?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
+        Lanes.AddRange(approach?.AbschnittList?.LastOrDefault()?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
       });
       basicSupply?.AusfahrtList.ForEach(exit => {
-        Lanes.AddRange(((Abschnitt)exit?.AbschnittList?.FirstOrDefault())?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
+        Lanes.AddRange(exit?.AbschnittList?.FirstOrDefault()?.getFahrstreifenList().ToList() ?? new List<Fahrstreifen>());
       });
 
       // Numbering must run after Lanes, Crosswalks and Turns are filled; it overwrites any Nr
@@ -55,7 +55,7 @@ namespace Telririo.Map.Geometry.Converter {
     private void SetUniqueNumbersAsDefinedInStandard() {
       int lastNumber = 1;
       Lanes.ForEach(lane => lane.Nr = lastNumber++);
-      Crosswalks.ForEach(lane => lane.Nr = lastNumber++);
+      Crosswalks.ForEach(crosswalk => crosswalk.Nr = lastNumber++);
       Turns.ForEach(turn => turn.Nr = lastNumber++);
     }
   }
