@@ -19,10 +19,10 @@ namespace Telririo.Shared.SopReader
 
         public List<GerConfigElement> ScalaElements { get; }
 
-        public SopReader(string fileInfo)
+        public SopReader(string filePath)
         {
             ScalaElements = new List<GerConfigElement>();
-            using (FileStream fileStream = File.Open(fileInfo, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read))
             {
                 // Each outer ".sop" entry is itself an archive whose ".bin" entries hold the XML
                 // elements.
@@ -69,13 +69,13 @@ namespace Telririo.Shared.SopReader
                 // -1 turns off parallel deflate for this archive.
                 zip.ParallelDeflateThreshold = -1;
                 zip.Password = PASSWORD;
-                UnzippEntries(extension, zip, result);
+                UnzipEntries(extension, zip, result);
             }
 
             return result;
         }
 
-        private void UnzippEntries(string extension, ZipFile zip, Dictionary<string, byte[]> fileContents)
+        private void UnzipEntries(string extension, ZipFile zip, Dictionary<string, byte[]> fileContents)
         {
             foreach (ZipEntry e in zip.Entries)
             {
