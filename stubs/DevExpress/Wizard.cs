@@ -46,7 +46,17 @@ namespace DevExpress.XtraWizard
     /// </summary>
     public class BaseWizardPage : Panel
     {
-        public string DescriptionText { get; set; }
+        private string _descriptionText;
+
+        public string DescriptionText
+        {
+            get => _descriptionText;
+            set
+            {
+                _descriptionText = value;
+                (Parent as WizardControl)?.ShowDescription(this);
+            }
+        }
 
         public event EventHandler<WizardPageValidatingEventArgs> PageValidating;
 
@@ -77,7 +87,7 @@ namespace DevExpress.XtraWizard
         private const int HeaderHeight = 64;
         private const int BarHeight = 48;
         private readonly Label _title = new Label { Location = new Point(12, 10), AutoSize = true };
-        private readonly Label _description = new Label { Location = new Point(24, 36), AutoSize = true };
+        private readonly Label _description = new Label { Location = new Point(24, 36) };
         private readonly Button _back = new Button { Text = "< Back" };
         private readonly Button _next = new Button { Text = "Next >" };
         private readonly Button _cancel = new Button { Text = "Cancel" };
@@ -133,6 +143,11 @@ namespace DevExpress.XtraWizard
             SelectedPageChanged?.Invoke(this, new WizardPageChangedEventArgs(SelectedPage, direction));
         }
 
+        internal void ShowDescription(BaseWizardPage page)
+        {
+            if (Pages.IndexOf(page) == _index) _description.Text = page.DescriptionText;
+        }
+
         private void ShowPage()
         {
             Pages.ForEach(page => page.Visible = page == SelectedPage);
@@ -153,6 +168,7 @@ namespace DevExpress.XtraWizard
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            _description.Size = new Size(Width - 36, HeaderHeight - 36);
             Pages.ForEach(page => page.Bounds = new Rectangle(0, HeaderHeight, Width, Height - HeaderHeight - BarHeight));
             var y = Height - BarHeight + 12;
             _cancel.Location = new Point(Width - 12 - _cancel.Width, y);
