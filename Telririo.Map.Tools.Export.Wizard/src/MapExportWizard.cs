@@ -121,6 +121,7 @@ namespace Telririo.Map.Tools.Export.Wizard
                 e.Direction != DevExpress.XtraWizard.Direction.Forward) return;
             string summary;
             _model.DoGeometryExportStep(out summary);
+            completionWizardPage1.DescriptionText = summary;
         }
 
         private void BtnEditOutputFileButtonClick(object sender, ButtonPressedEventArgs e)

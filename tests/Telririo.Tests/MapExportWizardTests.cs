@@ -52,6 +52,9 @@ namespace Telririo.Tests
             return File.ReadAllText(opened).Trim();
         }
 
+        private static string ShownDescription(WizardControl wizardControl) =>
+            string.Join("\n", wizardControl.Controls.OfType<Label>().Select(label => label.Text));
+
         [Fact]
         public void SopStepReadsTheIntersection_AndNamesAMissingUnreadableOrEmptyFile()
         {
@@ -160,6 +163,7 @@ namespace Telririo.Tests
 
                 wizardControl.SetNextPage();
                 Assert.True(File.Exists(model.Settings.OutputFileName));
+                Assert.Contains("was written to \"" + model.Settings.OutputFileName, ShownDescription(wizardControl));
                 Call(wizard, "WizardControl1FinishClick", wizardControl, new CancelEventArgs());
                 Assert.Equal(folder, Opened(opened));
                 Settings.Default.SopFile = null;
@@ -167,6 +171,25 @@ namespace Telririo.Tests
             }
             Settings.Default.Reload();
             Assert.Equal(sop, Settings.Default.SopFile);
+        }
+
+        [Fact]
+        public void CompletionPageSaysWhyTheFileCouldNotBeWritten()
+        {
+            var folder = TempFolder();
+            using (var wizard = new MapExportWizard(IntersectionSop()))
+            {
+                var model = Field<MapExportViewModel>(wizard, "_model");
+                var wizardControl = Field<WizardControl>(wizard, "wizardControl1");
+                model.Settings.OutputFileName = Directory.CreateDirectory(Path.Combine(folder, "x.geojson")).FullName;
+                model.Settings.OutputFolder = folder;
+                wizard.Show();
+
+                wizardControl.SetNextPage();
+
+                Assert.IsType<CompletionWizardPage>(wizardControl.SelectedPage);
+                Assert.Contains("could not be written to \"" + model.Settings.OutputFileName, ShownDescription(wizardControl));
+            }
         }
 
         [Fact]
